@@ -68,6 +68,16 @@ public class ControlIntro : MonoBehaviour {
 		CajaMusical.instance.SonidoIntro ();
 	}
 
+	// Once the run starts, Fore fades in; when it is opaque, level 1 loads.
+	void Update () {
+		if (efecto_fore) {
+			fore.color = new Color (fore.color.r, fore.color.g, fore.color.b, fore.color.a + Time.deltaTime);
+			if (fore.color.a >= 1) {
+				CambiarNivel ();
+			}
+		}
+	}
+
 
 	void CambiarNivel(){
 
