@@ -24,4 +24,21 @@ public class PistaTests {
 		}
 		Assert.Equal(Estado.izquierda, personaje.estado_actual);
 	}
+
+	[Fact]
+	public void ElPuntoDeDecisionGiraOReinicia() {
+		Juego.Arrancar("2");
+		var personaje = GameObject.FindObjectOfType<ControlZwipper>();
+		Escenas.Deslizar(0, 300);
+		Escenas.Llegar<PuntoDecision>();
+		Assert.Equal(90, Juego.Angulo(personaje.transform), 3);
+		Assert.Equal(1, ControlNivel.puntaje);
+		Assert.Equal("Sound: clip2", Juego.Ultima);
+		Escenas.Deslizar(300, 0);
+		Escenas.Llegar<PuntoDecision>();
+		Assert.Contains("Sound: clip3\nPlay Games: achievement YOUR_ACHIEVEMENT_2_ID 100", Juego.Impreso);
+		Escenas.Frames(1);
+		Assert.Equal("inicial", Application.loadedLevelName);
+		Assert.Equal(0, ControlNivel.puntaje);
+	}
 }
