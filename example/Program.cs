@@ -20,8 +20,8 @@ Escenas.Deslizar(0, 300);
 Escenas.Frames(60);
 Mostrar();
 
-Paso("swipe right, then the decision point");
-Escenas.Deslizar(300, 0);
+Paso("swipe up, then the decision point");
+Escenas.Deslizar(0, 300);
 Escenas.Llegar<PuntoDecision>();
 Escenas.Frames(1);
 Mostrar();
