@@ -74,7 +74,6 @@ public static class Escenas {
 	}
 
 	static void Pieza(string nombre) {
-		Nuevo<Ad_Control>("Ad_Control");
 		Nuevo<Achievements>("Achievements");
 		Musica();
 		Nuevo<Renderer>("Camino");

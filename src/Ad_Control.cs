@@ -19,6 +19,10 @@ public class Ad_Control : MonoBehaviour {
 		if (instance == null) {
 			instance = this;
 			DontDestroyOnLoad (this.gameObject);
+
+			// The banner starts loading straight away but stays hidden until ShowBanner is called.
+			RequestBanner ();
+			bannerView.Hide ();
 		} else {
 			Destroy (this.gameObject);
 		}
@@ -31,10 +35,6 @@ public class Ad_Control : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		DontDestroyOnLoad (this.gameObject);
-
-		// The banner starts loading straight away but stays hidden until ShowBanner is called.
-		RequestBanner ();
-		bannerView.Hide ();
 	}
 
 
@@ -80,8 +80,8 @@ public class Ad_Control : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// show records the last Show or Hide call. Both methods need Start to have run first, because
-	/// bannerView is null until RequestBanner creates it.
+	/// show records the last Show or Hide call. bannerView exists from Awake, so a caller can use an
+	/// instance it has just made.
 	/// </summary>
 	public void ShowBanner (){
 		show = true;

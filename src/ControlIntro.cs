@@ -81,8 +81,10 @@ public class ControlIntro : MonoBehaviour {
 
 	void CambiarNivel(){
 
-		// Direction is reset to 2 (up) before scene 1 loads, the same start state
-		// ControlNivel.Reiniciar sets.
+		// Score 0, speed 5 and direction 2 (up) are set before scene 1 loads, the same start state
+		// ControlNivel.Reiniciar sets, so a run left with Escape does not carry over.
+		ControlNivel.puntaje = 0;
+		ControlZwipper.velocidad = 5;
 		ControlZwipper.direccion = 2;
 		
 		

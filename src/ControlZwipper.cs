@@ -74,7 +74,7 @@ public class ControlZwipper : MonoBehaviour {
 
 
 		if (empezar) {
-			transform.Translate(Vector3.right * velocidad * Time.fixedDeltaTime);
+			transform.Translate(Vector3.right * velocidad * Time.deltaTime);
 		} else {
 
 			// The run starts only once the "Camino" renderer is visible and the latest swipe was

@@ -48,6 +48,8 @@ public class IntroTests {
 	[Fact]
 	public void DeslizarArribaSobreElCaminoSaleDelIntro() {
 		Juego.Arrancar("intro");
+		// As a run left with Escape keeps them.
+		(ControlNivel.puntaje, ControlZwipper.velocidad) = (3, 6.5f);
 		GameObject.Find("Camino").renderer.enabled = false;
 		Escenas.Deslizar(0, 300);
 		Escenas.Frames(5);
@@ -58,7 +60,7 @@ public class IntroTests {
 		Assert.InRange(GameObject.Find("Fore").GetComponent<Image>().color.a, 0.2f, 0.9f);
 		Escenas.Frames(40);
 		Assert.Equal("inicial", Application.loadedLevelName);
-		Assert.Equal(2, ControlZwipper.direccion);
+		Assert.Equal((0, 5f, 2), (ControlNivel.puntaje, ControlZwipper.velocidad, ControlZwipper.direccion));
 		Assert.Equal(1, Juego.Veces("Sound: musica, looping"));
 		Assert.Contains("Play Games: achievement YOUR_ACHIEVEMENT_1_ID 100", Juego.Impreso);
 	}

@@ -39,6 +39,11 @@ public class PistaTests {
 		var efecto = Motor.objetos.Last(g => g.name == "Efecto").transform.position;
 		Assert.InRange(efecto.x - personaje.position.x, -0.15f, 0.15f);
 		Assert.True(efecto.y <= personaje.position.y - 1);
+		// At 60 frames a second it still runs velocidad units a second.
+		Time.deltaTime = 1f / 60;
+		antes = personaje.position;
+		Escenas.Frames(60);
+		Assert.Equal(10f, (personaje.position - antes).y, 3);
 	}
 
 	[Fact]
@@ -77,7 +82,8 @@ public class PistaTests {
 
 	[Fact]
 	public void ControlNivelPreparaLaPieza() {
-		// A trail and a character already there are not made again.
+		// The first piece makes its Ad_Control and shows the banner at once. A trail and a character
+		// already there are not made again.
 		Juego.Nuevo();
 		Application.LoadLevel("inicial");
 		Escenas.Frames(1);
