@@ -16,7 +16,7 @@ public class ControlIntro : MonoBehaviour {
 	Image swipe_up;
 	Image credits;
 	Image credits2;
-	Image button0, button1, button2;
+	Image leaderboard, ads, achievements;
 	Image fore;
 	Image no_ads_master;
 	float alpha;
@@ -48,9 +48,9 @@ public class ControlIntro : MonoBehaviour {
 		swipe_up = GameObject.Find("SwipeUp").GetComponent<Image>();
 		credits = GameObject.Find("Credits").GetComponent<Image>();
 		credits2 = GameObject.Find ("Credits2").GetComponent<Image> ();
-		button0 = GameObject.Find("Leader").GetComponent<Image>();
-		button1 = GameObject.Find("AdsButton").GetComponent<Image>();
-		button2 = GameObject.Find("Achieve").GetComponent<Image>();
+		leaderboard = GameObject.Find("Leader").GetComponent<Image>();
+		ads = GameObject.Find("AdsButton").GetComponent<Image>();
+		achievements = GameObject.Find("Achieve").GetComponent<Image>();
 		no_ads_master = GameObject.Find ("NoAds").GetComponent<Image> ();
 	}
 	// Use this for initialization
