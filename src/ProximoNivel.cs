@@ -46,7 +46,7 @@ public class ProximoNivel : MonoBehaviour {
 
 	int Proximo(int estado){
 
-		int a = 0;
+		int anterior = 0;
 		
 		switch (estado) {
 
@@ -56,8 +56,8 @@ public class ProximoNivel : MonoBehaviour {
 			// The values are stored statically for ControlNivel to place the character.
 			ControlNivel.nueva_pos = prox_posicion [0];
 			ControlNivel.nueva_rot = prox_rotacion [0];
-			a = ultimo;
-			while(ultimo == a){
+			anterior = ultimo;
+			while(ultimo == anterior){
 				ultimo = tipoA[Random.Range(0,tipoA.Length)];
 			}
 
@@ -68,8 +68,8 @@ public class ProximoNivel : MonoBehaviour {
 		case 1:
 			ControlNivel.nueva_pos = prox_posicion [1];
 			ControlNivel.nueva_rot = prox_rotacion [1];
-			a = ultimo;
-			while(ultimo == a){
+			anterior = ultimo;
+			while(ultimo == anterior){
 				ultimo = tipoB[Random.Range(0,tipoB.Length)];
 			}
 			
@@ -82,8 +82,8 @@ public class ProximoNivel : MonoBehaviour {
 
 			ControlNivel.nueva_pos = prox_posicion [2];
 			ControlNivel.nueva_rot = prox_rotacion [2];
-			a = ultimo;
-			while(ultimo == a){
+			anterior = ultimo;
+			while(ultimo == anterior){
 				ultimo = tipoC[Random.Range(0,tipoC.Length)];
 			}
 			
@@ -95,8 +95,8 @@ public class ProximoNivel : MonoBehaviour {
 
 			ControlNivel.nueva_pos = prox_posicion [3];
 			ControlNivel.nueva_rot = prox_rotacion [3];
-			a = ultimo;
-			while(ultimo == a){
+			anterior = ultimo;
+			while(ultimo == anterior){
 				ultimo = tipoD[Random.Range(0,tipoD.Length)];
 			}
 			
